@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Marker component; only its presence on a collider is checked.
+/// </summary>
+public class FlickerTrigger : MonoBehaviour
+{
+
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Weakening_Trigger : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}
