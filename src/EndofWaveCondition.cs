@@ -73,7 +73,7 @@ public class EndofWaveCondition : MonoBehaviour
 
         // Checked every frame, even at 0 health, so a click on the tip hides the canvas right
         // away.
-        if(tipCanvas.GetComponentInChildren<ClickToDisappear>().isGone == true)
+        if(tipCanvas.GetComponentInChildren<ClickToDisappear>(true).isGone == true)
         {
             tipCanvas.SetActive(false);
         }
