@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    // A plain Collider is a unit box scaled by its transform; a SphereCollider is a sphere.
+    // A plain Collider is a unit box scaled by its transform, unrotated; a SphereCollider is a sphere.
     public class Collider : Component
     {
         [SerializeField] bool m_Enabled = true;
@@ -32,8 +32,8 @@ namespace UnityEngine
                 near = Math.Max(near, Math.Min(t1, t2));
                 far = Math.Min(far, Math.Max(t1, t2));
             }
-            if (near > far || far < 0) return null;
-            return Math.Max(near, 0);
+            // A ray that starts inside a collider does not hit it, as in Unity.
+            return near > far || near < 0 ? (float?)null : near;
         }
     }
 
@@ -50,8 +50,7 @@ namespace UnityEngine
             float disc = b * b - c;
             if (disc < 0) return null;
             float root = (float)Math.Sqrt(disc);
-            if (-b + root < 0) return null;
-            return Math.Max(-b - root, 0);
+            return -b - root < 0 ? (float?)null : -b - root;
         }
     }
 

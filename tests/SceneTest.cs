@@ -1,7 +1,10 @@
 using System;
+using System.IO;
+using System.Linq;
 using UnityEngine;
 
-/// <summary>Each test starts from an empty engine and a loaded scene.</summary>
+/// <summary>The tests' one helper: each test starts from an empty engine and a loaded scene, and builds
+/// what else it needs with example/Level.cs and these few calls.</summary>
 public abstract class SceneTest : IDisposable
 {
     protected SceneTest()
@@ -11,4 +14,28 @@ public abstract class SceneTest : IDisposable
     }
 
     public void Dispose() => Engine.Reset();
+
+    /// <summary>Inactive objects T0, T1, … that serve as prefabs whose copies can be counted.</summary>
+    protected static GameObject[] Markers(int count) => Enumerable.Range(0, count).Select(i => Level.Inactive("T" + i)).ToArray();
+
+    protected static int Clones(string name) => UnityEngine.Object.FindObjectsOfType<GameObject>().Count(g => g.name == name + "(Clone)");
+
+    protected static void Steps(int count, float seconds = 0.02f)
+    {
+        for (int i = 0; i < count; i++) Engine.Step(seconds);
+    }
+
+    /// <summary>What the game writes to the log while the action runs.</summary>
+    protected static string Log(Action action)
+    {
+        TextWriter console = Console.Out;
+        var log = new StringWriter();
+        Console.SetOut(log);
+        try { action(); }
+        finally { Console.SetOut(console); }
+        return log.ToString();
+    }
+
+    protected static T Component<T>(string name, params (string field, object value)[] fields) where T : Component =>
+        Level.Add<T>(new GameObject(name), fields);
 }
