@@ -109,11 +109,15 @@ public class Level
                 Engine.Set(health, flag, true);
             bloons[kind.name] = bloon;
         }
+        var materials = typeof(Bloon_Health_Move).GetFields().Where(f => f.FieldType == typeof(Material)).ToList();
+        materials.ForEach(f => f.SetValue(bloons["red"].GetComponent<Bloon_Health_Move>(), new Material { name = f.Name }));
         foreach (Bloon_Health_Move health in bloons.Values.Select(b => b.GetComponent<Bloon_Health_Move>()))
         {
             foreach (string child in new[] { "pink", "black", "white", "zebra", "rainbow", "ceramic", "cookie", "lead" })
                 Engine.Set(health, child + "Bloon", bloons[child]);
+            materials.ForEach(f => f.SetValue(health, f.GetValue(bloons["red"].GetComponent<Bloon_Health_Move>())));
         }
+        Add<CookieBloonFunctions>(bloons["cookie"], ("poppingEffect", popEffect));
     }
 
     /// <summary>Adds a component and sets its fields as the Inspector would.</summary>

@@ -11,6 +11,19 @@ public abstract class SceneTest : IDisposable
     {
         Engine.Reset();
         UnityEngine.SceneManagement.SceneManager.LoadScene("SEF_Level_Map_Easy");
+        CookieDraws(new bool[20]);
+    }
+
+    /// <summary>Seeds Random so that the next hits on a plain balloon turn it into the cookie balloon, or
+    /// not, in this order.</summary>
+    protected static void CookieDraws(params bool[] cookie)
+    {
+        int seed = Enumerable.Range(0, 100000).First(s =>
+        {
+            UnityEngine.Random.InitState(s);
+            return cookie.All(c => (UnityEngine.Random.Range(0, 10) <= 1) == c);
+        });
+        UnityEngine.Random.InitState(seed);
     }
 
     public void Dispose() => Engine.Reset();
