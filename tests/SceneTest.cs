@@ -51,4 +51,10 @@ public abstract class SceneTest : IDisposable
 
     protected static T Component<T>(string name, params (string field, object value)[] fields) where T : Component =>
         Level.Add<T>(new GameObject(name), fields);
+
+    /// <summary>The "VALDAVIO Canvas" with Player_Pause and the objects it switches.</summary>
+    protected static Player_Pause PauseCanvas(GameObject spawner) =>
+        Level.Add<Player_Pause>(new GameObject("VALDAVIO Canvas"), ("spawnerObject", spawner), ("canvas1", new GameObject("Canvas1")),
+            ("canvas2", new GameObject("Canvas2")), ("optionsMenu", new GameObject("Options")), ("pauseMenu", new GameObject("PauseMenu")),
+            ("cantPlaceText", new GameObject("CantPlaceText")), ("cancelText", new GameObject("CancelText")));
 }
