@@ -52,10 +52,8 @@ public class Level
         endConditionHolder = new GameObject("EndConditionHolder");
         endTrigger = Trigger(new GameObject("EndTrigger"), navPoints[2].position, 0.5f);
 
-        var things = new GameObject[14];
-        new[] { "red", "blue", "green", "yellow", "pink", "black", "white", "zebra", "rainbow", "ceramic", "lead", "moab" }
-            .Select((n, i) => things[i] = bloons[n]).ToList();
-        things[12] = things[13] = bloons["boss"];
+        GameObject[] things = new[] { "red", "blue", "green", "yellow", "pink", "black", "white", "zebra", "rainbow", "ceramic", "lead", "moab", "boss", "boss" }
+            .Select(n => bloons[n]).ToArray();
         spawner = Add<AISpawner>(spawnPoint, ("endHolder", endConditionHolder));
         waves = Add<WaveLevelsV2>(spawnPoint, ("curWave", 0.5), ("thingsToSpawn", things), ("roundText", roundText = NewText("RoundText")),
             (mode + "Mode", true));

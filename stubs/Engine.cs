@@ -29,7 +29,6 @@ namespace UnityEngine
         {
             frame++;
             Time.deltaTime = seconds * Time.timeScale;
-            Time.time += Time.deltaTime;
             foreach (MonoBehaviour b in Behaviours().Where(b => !b.awoken))
             {
                 if (Live(b)) { b.awoken = true; Call(b, "Awake"); }
@@ -68,7 +67,6 @@ namespace UnityEngine
             routines.Clear();
             frame = 0;
             Time.deltaTime = 0;
-            Time.time = 0;
             Time.timeScale = 1;
             Input.Reset();
             SceneManagement.SceneManager.Reset();
@@ -297,7 +295,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-        public static float time { get; internal set; }
         public static float timeScale { get; set; } = 1;
     }
 
@@ -332,6 +329,6 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None, C, G, U, W, Alpha0, Alpha9, UpArrow, DownArrow, Escape
+        C, G, U, W, Alpha0, Alpha9, UpArrow, DownArrow, Escape
     }
 }

@@ -56,8 +56,6 @@ namespace UnityEngine
         internal bool keepOnLoad;
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
