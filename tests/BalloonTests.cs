@@ -294,7 +294,7 @@ public class BalloonTests : SceneTest
     {
         GameObject moab = Object.Instantiate(level.bloons["moab"], Vector3.zero, Quaternion.identity);
         moab.GetComponent<Bloon_Health_Move>().isFortified = true;
-        moab.GetComponent<Bloon_Health_Move>().rings = 2;
+        moab.GetComponent<Bloon_Health_Move>().rings = 1; // Start gives a fortified balloon its two rings
         var locks = new System.Collections.Generic.List<GameObject>();
         for (int r = 0; r < 2; r++)
         {

@@ -84,7 +84,7 @@ public class WaveTests : SceneTest
         Assert.Equal("tip1.1 tip2.1 tip3.1", string.Join(" ", tips.Select(t => t.text)));
 
         level.spawner.StartNextWave();
-        level.Run(0.04f);
+        Assert.DoesNotContain("Exception", Log(() => level.Run(0.04f))); // the hidden tip canvas is still read
         Assert.False(level.startButton.activeSelf);
         Assert.False(level.tipCanvas.activeSelf);
         Assert.False(level.win.canWin);
