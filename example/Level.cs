@@ -107,13 +107,13 @@ public class Level
                 Engine.Set(health, flag, true);
             bloons[kind.name] = bloon;
         }
-        var materials = typeof(Bloon_Health_Move).GetFields().Where(f => f.FieldType == typeof(Material)).ToList();
-        materials.ForEach(f => f.SetValue(bloons["red"].GetComponent<Bloon_Health_Move>(), new Material { name = f.Name }));
+        var materials = typeof(Bloon_Health_Move).GetFields().Where(f => f.FieldType == typeof(Material))
+            .ToDictionary(f => f, f => new Material { name = f.Name });
         foreach (Bloon_Health_Move health in bloons.Values.Select(b => b.GetComponent<Bloon_Health_Move>()))
         {
             foreach (string child in new[] { "pink", "black", "white", "zebra", "rainbow", "ceramic", "cookie", "lead" })
                 Engine.Set(health, child + "Bloon", bloons[child]);
-            materials.ForEach(f => f.SetValue(health, f.GetValue(bloons["red"].GetComponent<Bloon_Health_Move>())));
+            foreach (var material in materials) material.Key.SetValue(health, material.Value);
         }
         Add<CookieBloonFunctions>(bloons["cookie"], ("poppingEffect", popEffect));
     }
@@ -160,9 +160,10 @@ public class Level
         for (float t = 0; t < seconds - 1e-4f; t += 0.02f)
         {
             Engine.Step(0.02f);
+            SphereCollider[] stills = Object.FindObjectsOfType<SphereCollider>().Where(c => c.isTrigger && !c.GetComponent<NavMeshAgent>()).ToArray();
             foreach (NavMeshAgent mover in Object.FindObjectsOfType<NavMeshAgent>())
             {
-                foreach (SphereCollider still in Object.FindObjectsOfType<SphereCollider>().Where(c => c.isTrigger && !c.GetComponent<NavMeshAgent>()))
+                foreach (SphereCollider still in stills)
                 {
                     if (mover && still && !touching.Contains((mover.gameObject, still.gameObject))
                         && (mover.transform.position - still.transform.position).magnitude <= still.radius)
