@@ -164,6 +164,7 @@ public class Bloon_Health_Move : MonoBehaviour
 
             else if(other.gameObject.GetComponent<Arrow_Projectile>() && !hasBeenFrozen)
             {
+                other.gameObject.GetComponent<Arrow_Projectile>().subractBulletHealth();
                 subtractHealth();
             }
 
@@ -506,8 +507,8 @@ public class Bloon_Health_Move : MonoBehaviour
         {
             Destroy(gameObject);
         }
-        // Ceramic, MOAB and lerp boss keep their own look at every health, so they are checked
-        // before the health-based colour chain.
+        // Ceramic and MOAB keep their own look at every health, and the lerp boss while it has
+        // health, so they are checked before the health-based colour chain.
         if(isCeramic)
         {
             setbloonCeramic();
@@ -517,7 +518,7 @@ public class Bloon_Health_Move : MonoBehaviour
             setBloonMoab();
         }
 
-        else if(isLerpBoss)
+        else if(isLerpBoss && bloonHealth > 0)
         {
             setBloonLerpBoss();
         }
@@ -618,7 +619,7 @@ public class Bloon_Health_Move : MonoBehaviour
                 bloonSpawn2.GetComponent<NavAgent>().navIndex = gameObject.GetComponent<NavAgent>().navIndex;
             }
             
-            else if (!explosiveImmunity && !freezeImmunity && !isLead && !isRainbow && !isMoab && !isInfected && !isInvincible && !isCeramic && !isLerpBoss)
+            else if (!explosiveImmunity && !freezeImmunity && !isLead && !isRainbow && !isMoab && !isInfected && !isInvincible && !isCeramic)
             {
                 endConditionHolder.gameObject.GetComponent<EndofWaveCondition>().defOrEscNmes++;
             }

@@ -38,8 +38,8 @@ public class EndofWaveCondition : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Nothing here changes while playerHealth is exactly 0.
-        if(playerCanLose.playerHealth != 0)
+        // Nothing here changes once playerHealth is 0 or below.
+        if(playerCanLose.playerHealth > 0)
         {
             if (defOrEscNmes >= trackerScript.endConditionLimit || trackerScript.endConditionLimit == 0)
             {

@@ -80,10 +80,9 @@ public class LoseCondition : MonoBehaviour
             if(playerHealth > 0)
             {
                 flickerTheText = true;
-                // The same amount is added to the wave's defeated-or-escaped count, so damage also
-                // measures how many enemies got through.
+                // The wave's defeated-or-escaped count counts balloons, so an escape adds one.
                 playerHealth -= other.GetComponent<PlayerHealthRemover>().damageAssigner[other.GetComponent<PlayerHealthRemover>().selectedDamage];
-                endOfWaveCondition.defOrEscNmes += other.GetComponent<PlayerHealthRemover>().damageAssigner[other.GetComponent<PlayerHealthRemover>().selectedDamage];
+                endOfWaveCondition.defOrEscNmes++;
             }
         }
     }

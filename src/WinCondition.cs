@@ -44,9 +44,9 @@ public class WinCondition : MonoBehaviour
             if(trackerScript.easyMode && !trackerScript.mediumMode && !trackerScript.hardMode)//rudimentary wave check
             {
                 // This needs an exact match on 10.5 (15.5 for medium, 20.5 for hard). The W key
-                // below writes the same values, so change both together. Any non-zero health,
-                // including negative, counts as alive.
-                if (trackerScript.curWave == 10.5 && loseCondition.playerHealth != 0)//more rudimentary wave check and a sanity lost con check
+                // below writes the same values, so change both together. Only health above 0
+                // counts as alive.
+                if (trackerScript.curWave == 10.5 && loseCondition.playerHealth > 0)//more rudimentary wave check and a sanity lost con check
                 {
                     // Level flags are tested in order and only the first true one is handled, so
                     // each scene should set just one.
@@ -91,7 +91,7 @@ public class WinCondition : MonoBehaviour
             }
             else if (!trackerScript.easyMode && trackerScript.mediumMode && !trackerScript.hardMode)
             {
-                if (trackerScript.curWave == 15.5 && loseCondition.playerHealth != 0)
+                if (trackerScript.curWave == 15.5 && loseCondition.playerHealth > 0)
                 {
                     if (this.gameObject.GetComponent<WhatLevelIsThis>().SEFMedium)
                     {
@@ -129,7 +129,7 @@ public class WinCondition : MonoBehaviour
             }
             else if (!trackerScript.easyMode && !trackerScript.mediumMode && trackerScript.hardMode)
             {
-                if (trackerScript.curWave == 20.5 && loseCondition.playerHealth != 0)
+                if (trackerScript.curWave == 20.5 && loseCondition.playerHealth > 0)
                 {
                     if (this.gameObject.GetComponent<WhatLevelIsThis>().SEFHard)
                     {
@@ -171,7 +171,7 @@ public class WinCondition : MonoBehaviour
         {
             levelUnlocks.VALDAVIOEasy = true;
         }
-        // Forces the win values for the current mode. Health must still be non-zero, and with no
+        // Forces the win values for the current mode. Health must still be above 0, and with no
         // single mode set nothing happens.
         if (Input.GetKeyDown(KeyCode.W))//skip levels, just for debugging
         {

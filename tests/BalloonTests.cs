@@ -96,6 +96,7 @@ public class BalloonTests : SceneTest
             Steps(11);
             Assert.Equal(0, Clones("PopEffect"));
             if (name == "Projectile_Basic") Assert.Equal(1, source.GetComponent<Projectile_Basic>().projectileHealth);
+            if (name == "Arrow_Projectile") Assert.Equal(1, source.GetComponent<Arrow_Projectile>().arrowHealth);
             Object.Destroy(bloon);
             Steps(1);
         }
@@ -151,6 +152,7 @@ public class BalloonTests : SceneTest
     [InlineData("ceramic", "rainbow rainbow")]
     [InlineData("moab", "zebra")]
     [InlineData("red", "")]
+    [InlineData("boss", "")]
     public void PoppingSplitsIntoTheChildrenOfItsTypeOnTheSamePath(string kind, string children)
     {
         GameObject bloon = Spawn(kind, health: 1, navIndex: 2);
@@ -161,7 +163,7 @@ public class BalloonTests : SceneTest
         Assert.Equal(children, string.Join(" ", Object.FindObjectsOfType<NavAgent>()
             .Select(a => level.bloons.Single(b => b.Value.name + "(Clone)" == a.name).Key).OrderBy(k => k)));
         Assert.All(Object.FindObjectsOfType<NavAgent>(), a => Assert.Equal(2, a.navIndex));
-        Assert.Equal(kind == "red" ? 1 : 0, end.defOrEscNmes);
+        Assert.Equal(kind == "red" || kind == "boss" ? 1 : 0, end.defOrEscNmes);
     }
 
     [Fact]

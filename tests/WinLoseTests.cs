@@ -9,27 +9,31 @@ public class WinLoseTests : SceneTest
         .Where(f => (bool)f.GetValue(GameObject.Find("LevelUnlockHolder").GetComponent<LevelUnlocks>())).Select(f => f.Name));
 
     [Fact]
-    public void EscapingBalloonCostsItsTypesDamageAndZeroLivesEndsTheGame()
+    public void EscapingBalloonCostsItsTypesDamageCountsOneAndLivesBelowZeroEndTheGame()
     {
         var level = new Level(lives: 20);
+        GameObject Escape(string kind) => Object.Instantiate(level.bloons[kind], level.endTrigger.transform.position, Quaternion.identity);
         level.Run(0.02f);
         level.spawner.StartNextWave();
         level.Run(0.02f);
-        GameObject yellow = Object.Instantiate(level.bloons["yellow"], level.endTrigger.transform.position, Quaternion.identity);
+        GameObject yellow = Escape("yellow");
         level.Run(0.04f);
         Assert.True(yellow == null);
         Assert.Equal("Lives: 12", level.livesText.text);
-        Assert.Equal(8, level.endConditionHolder.GetComponent<EndofWaveCondition>().defOrEscNmes);
+        Assert.Equal(1, level.endConditionHolder.GetComponent<EndofWaveCondition>().defOrEscNmes);
+        Assert.False(level.startButton.activeSelf);
         Assert.Equal(Color.red, level.livesText.color);
         level.Run(4);
         Assert.Equal(Color.white, level.livesText.color);
         Assert.False(level.bloonDoomBox.activeSelf);
 
-        Object.Instantiate(level.bloons["pink"], level.endTrigger.transform.position, Quaternion.identity);
+        for (int i = 0; i < 4; i++) Escape("red");
+        Escape("pink"); // the round's sixth escape takes the lives below zero
         level.Run(0.04f);
-        Assert.Equal("Lives: -4", level.livesText.text);
+        Assert.Equal("Lives: -8", level.livesText.text);
         Assert.Equal("Game Over!", level.loseText.text);
         Assert.True(level.bloonDoomBox.activeSelf && level.playAgainButton.activeSelf && level.quitButton.activeSelf && level.buttonBlocker.activeSelf);
+        Assert.False(level.nextLevelButton.activeSelf || level.startButton.activeSelf);
     }
 
     [Fact]
@@ -82,8 +86,9 @@ public class WinLoseTests : SceneTest
     [Fact]
     public void NoWinWithoutLivesOrWithTwoModesSet()
     {
-        var level = new Level("easy", lives: 0);
-        Engine.Set(level.waves, "curWave", 10.5);
+        var level = new Level("easy", lives: -1);
+        level.Run(0.02f);
+        Input.Press(KeyCode.W); // forces the win values
         level.Run(0.04f);
         Assert.Equal("", level.winText.text);
 
