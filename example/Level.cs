@@ -10,13 +10,11 @@ using UnityEngine.UI;
 /// </summary>
 public class Level
 {
-    public readonly GameObject spawnPoint, endConditionHolder, endTrigger, canvas, navAgentMainframe, levelUnlockHolder;
+    public readonly GameObject spawnPoint, endConditionHolder, endTrigger, canvas;
     public readonly GameObject startButton, tipCanvas, playAgainButton, quitButton, buttonBlocker, nextLevelButton, bloonDoomBox, tooManyTowersText;
     public readonly AISpawner spawner;
     public readonly WaveLevelsV2 waves;
-    public readonly LoseCondition lose;
     public readonly WinCondition win;
-    public readonly WhatLevelIsThis whatLevel;
     public readonly Player_UI ui;
     public readonly Text roundText, moneyText, livesText, loseText, winText, towerLimitText;
     public readonly Transform[] navPoints;
@@ -34,8 +32,7 @@ public class Level
         popEffect.AddComponent<Bloon_Pop_FX>();
         MakeBloons();
 
-        levelUnlockHolder = new GameObject("LevelUnlockHolder");
-        levelUnlockHolder.AddComponent<LevelUnlocks>();
+        new GameObject("LevelUnlockHolder").AddComponent<LevelUnlocks>();
 
         canvas = new GameObject("Canvas") { tag = "PrimUI" };
         tooManyTowersText = new GameObject("TooManyTowersText");
@@ -43,7 +40,7 @@ public class Level
             ("tooManyTowersText", tooManyTowersText));
         Add<MoneyUI>(canvas, ("moneyText", moneyText = NewText("MoneyText")));
 
-        navAgentMainframe = new GameObject("NavAgentMainframe");
+        var navAgentMainframe = new GameObject("NavAgentMainframe");
         navPoints = new[] { new Vector3(4, 0, 0), new Vector3(4, 0, 4), new Vector3(8, 0, 4) }
             .Select((p, i) => Trigger(new GameObject("NavPoint" + i), p, 0.5f).transform).ToArray();
         Add<NavAgentMainframe>(navAgentMainframe, ("NavPoints", navPoints));
@@ -66,7 +63,7 @@ public class Level
             ("tipCanvas", tipCanvas));
         win = Add<WinCondition>(endConditionHolder, ("waveTracker", spawnPoint), ("loseConditionHolder", endTrigger), ("winText", winText = NewText("WinText")));
         int difficulty = mode == "easy" ? 2 : mode == "medium" ? 1 : 0;
-        whatLevel = Add<WhatLevelIsThis>(endConditionHolder, (map + char.ToUpper(mode[0]) + mode.Substring(1), true), ("whatDifficultyAmI", difficulty));
+        Add<WhatLevelIsThis>(endConditionHolder, (map + char.ToUpper(mode[0]) + mode.Substring(1), true), ("whatDifficultyAmI", difficulty));
         playAgainButton = Inactive("PlayAgainButton");
         quitButton = Inactive("QuitButton");
         buttonBlocker = Inactive("ButtonBlocker");
@@ -75,7 +72,7 @@ public class Level
             ("buttonBlocker", buttonBlocker), ("nextLevelButton", nextLevelButton));
 
         bloonDoomBox = Inactive("BloonDoomBox");
-        lose = Add<LoseCondition>(endTrigger, ("playerHealth", lives), ("endCondition", endConditionHolder), ("loseText", loseText = NewText("LoseText")),
+        Add<LoseCondition>(endTrigger, ("playerHealth", lives), ("endCondition", endConditionHolder), ("loseText", loseText = NewText("LoseText")),
             ("livesText", livesText = NewText("LivesText")), ("bloonDoomBox", bloonDoomBox));
     }
 
@@ -153,20 +150,22 @@ public class Level
         b.SendMessage("OnTriggerEnter", a.GetComponent<Collider>());
     }
 
-    /// <summary>Runs frames of 0.02 s; after each, a moving agent that has come inside a still trigger
-    /// sphere touches it.</summary>
+    /// <summary>Runs frames of 0.02 s; after each, a moving agent that has come inside an enabled still
+    /// trigger sphere touches it, and can touch it again once it has left.</summary>
     public void Run(float seconds)
     {
         for (float t = 0; t < seconds - 1e-4f; t += 0.02f)
         {
             Engine.Step(0.02f);
-            SphereCollider[] stills = Object.FindObjectsOfType<SphereCollider>().Where(c => c.isTrigger && !c.GetComponent<NavMeshAgent>()).ToArray();
+            SphereCollider[] stills = Object.FindObjectsOfType<SphereCollider>().Where(c => c.isTrigger && c.enabled && !c.GetComponent<NavMeshAgent>()).ToArray();
             foreach (NavMeshAgent mover in Object.FindObjectsOfType<NavMeshAgent>())
             {
                 foreach (SphereCollider still in stills)
                 {
-                    if (mover && still && !touching.Contains((mover.gameObject, still.gameObject))
-                        && (mover.transform.position - still.transform.position).magnitude <= still.radius)
+                    if (!mover || !still) continue;
+                    if ((mover.transform.position - still.transform.position).magnitude > still.radius)
+                        touching.Remove((mover.gameObject, still.gameObject));
+                    else if (!touching.Contains((mover.gameObject, still.gameObject)))
                         Touch(mover.gameObject, still.gameObject);
                 }
             }

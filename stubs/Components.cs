@@ -69,7 +69,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider { get; internal set; }
-        public float distance { get; internal set; }
     }
 
     public static class Physics
@@ -85,7 +84,7 @@ namespace UnityEngine
                 if (distance is float d && d <= maxDistance && d < best)
                 {
                     best = d;
-                    hitInfo = new RaycastHit { collider = c, distance = d };
+                    hitInfo = new RaycastHit { collider = c };
                 }
             }
             return hitInfo.collider != null;
@@ -111,7 +110,23 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public Material material;
+        [SerializeField] Material m_Material;
+        bool ownMaterial;
+
+        // The first read gives this renderer its own copy of its material, as in Unity.
+        public Material material
+        {
+            get
+            {
+                if (!ownMaterial && m_Material != null)
+                {
+                    m_Material = m_Material.Copy();
+                    ownMaterial = true;
+                }
+                return m_Material;
+            }
+            set { m_Material = value; ownMaterial = false; }
+        }
     }
 
     public class MeshRenderer : Renderer { }
@@ -123,6 +138,13 @@ namespace UnityEngine
 
         public void SetFloat(int nameID, float value) => floats[nameID] = value;
         public float GetFloat(int nameID) => floats.TryGetValue(nameID, out float value) ? value : 0;
+
+        internal Material Copy()
+        {
+            var copy = new Material { name = name, color = color };
+            foreach (KeyValuePair<int, float> pair in floats) copy.floats[pair.Key] = pair.Value;
+            return copy;
+        }
     }
 
     public static class Shader

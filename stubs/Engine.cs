@@ -24,9 +24,11 @@ namespace UnityEngine
             public double wait;
         }
 
-        // Runs one frame: Awake, Start, FixedUpdate, Update, agents, due coroutines, LateUpdate, destroys.
+        // Runs one frame: destroys asked for between frames, Awake, Start, FixedUpdate, Update, agents,
+        // due coroutines, LateUpdate, destroys.
         public static void Step(float seconds)
         {
+            FlushDestroys();
             frame++;
             Time.deltaTime = seconds * Time.timeScale;
             foreach (MonoBehaviour b in Behaviours().Where(b => !b.awoken))
