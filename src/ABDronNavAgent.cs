@@ -23,6 +23,10 @@ public class ABDronNavAgent : MonoBehaviour
         //This function locates the destination path for our drone and sets it as the destination
     void FindDestination()
     {
+        if (navPointDrone == null) //no navpoint means no destination; Start logs it once, and nothing throws every frame
+        {
+            return;
+        }
         Vector3 destinationPosition = navPointDrone.transform.position;
         myNavAgent.SetDestination(destinationPosition);
     }

@@ -8,6 +8,7 @@ public class ABDroneActive : MonoBehaviour
     [Header("Select Drone Object")]
     public GameObject DroneObject;
     private int RearmCounter = 0;
+    private int ButtonShownAt = 0;
         [SerializeField]
     bool spawnAble;
     [Header("Select Count Button for Respawn (Normally Start Button")]
@@ -26,14 +27,16 @@ public class ABDroneActive : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The button is shown only while the counter equals exactly 5 or 10; other values leave it
-        // unchanged.
-        if (RearmCounter == 5)
+        // The button is shown once when the counter reaches exactly 5 or 10, so a launch keeps it
+        // hidden until the next of them; other values leave it unchanged.
+        if (RearmCounter == 5 && ButtonShownAt != 5)
         {
+            ButtonShownAt = RearmCounter;
             droneButton.SetActive(true); //if we are on round five, show the button and pay the cost you can spawn again!
         }
-        else if (RearmCounter == 10)
+        else if (RearmCounter == 10 && ButtonShownAt != 10)
         {
+            ButtonShownAt = RearmCounter;
             droneButton.SetActive(true); //On round 10 give playersm 2 respawn options again, though since its the final level they will
             // probably not use it as they are low on completions and survivability is not a thing ;)
         }

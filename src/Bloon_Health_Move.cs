@@ -633,7 +633,8 @@ public class Bloon_Health_Move : MonoBehaviour
 
     /// <summary>
     /// Frozen balloons ignore basic projectiles, arrows and tack volumes until the thaw, and the
-    /// thaw itself removes one layer.
+    /// thaw itself removes one layer, unless the balloon has already popped this frame and only
+    /// waits for its Destroy.
     /// </summary>
     IEnumerator FreezeBloon()
     {
@@ -643,7 +644,10 @@ public class Bloon_Health_Move : MonoBehaviour
         effectLayer.SetActive(true);
         effectLayer.gameObject.GetComponent<Renderer>().material = frozenEffect;
         yield return new WaitForSeconds(1f);
-        subtractHealth();
+        if (bloonHealth > 0)
+        {
+            subtractHealth();
+        }
         hasBeenFrozen = false;
 
         // Restoring bloonMoveSpeed ends glue slowdowns or infection speed that overlapped the

@@ -11,9 +11,10 @@ public class Bloon_Wave_Handler_Proto : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        bloonCount = 0;
+        bloonCount = 1;
         waveIndex = 0;
-        // With bloonCount at 0 this drops it to -1, so the start button is shown at launch.
+        // With bloonCount at 1 this drops it to 0, so the start button is shown at launch and a
+        // wave's count runs out with its last balloon.
         checkBloonCount();
     }
 

@@ -22,9 +22,20 @@ public class LevelUnlocks : MonoBehaviour
     public bool lock1;
     public bool lock2;
 
+    private static LevelUnlocks instance;
+
     private void Awake()
     {
-        // Every scene that contains this object adds another surviving copy.
+        // Later copies, from scenes that contain this object again, remove themselves, so only the
+        // first holder and its unlocks survive scene loads. A copy is switched off at once, since
+        // Destroy waits for the frame's end and the Start lookups by name run before that.
+        if (instance != null && instance != this)
+        {
+            this.gameObject.SetActive(false);
+            Destroy(this.gameObject);
+            return;
+        }
+        instance = this;
         DontDestroyOnLoad(this.gameObject);
     }
 }

@@ -82,9 +82,12 @@ public class SFMoaBFunctions : MonoBehaviour
         }
         else if (bloonHealth == 0)
         {
-            // Counted as defeated before destruction so the end-of-wave tally includes it.
+            // Counted as defeated before destruction so the end-of-wave tally includes it. Destroy
+            // waits for the frame's end, so the script is switched off at once: the frame's later
+            // physics steps do not count it again.
             endConditionHolder.GetComponent<EndofWaveCondition>().defOrEscNmes += 1;
             Destroy(gameObject);
+            enabled = false;
         }
 
         // After a hit, further hits are ignored for 30 physics steps; at the default 0.02 s fixed

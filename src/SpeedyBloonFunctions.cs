@@ -38,9 +38,11 @@ public class SpeedyBloonFunctions : MonoBehaviour
         }
         else if (bloonHealth == 0)
         {
-            // At zero health the balloon is counted as defeated before it is destroyed.
+            // At zero health the balloon is counted as defeated before it is destroyed, once: the
+            // script is switched off, as Destroy waits for the frame's end.
             endConditionHolder.GetComponent<EndofWaveCondition>().defOrEscNmes += 1;
             Destroy(gameObject);
+            enabled = false;
         }
 
         // After a hit, further hits are ignored for 30 physics steps.

@@ -33,7 +33,7 @@ public class Trigger_Presets : MonoBehaviour
             // For example, an original scale of (3, 3, 3) becomes (1.98, 1.98, 1.98).
             triggerTrans.transform.localScale = new Vector3(originalSize.x * weakenTriggerMod, originalSize.y * weakenTriggerMod, originalSize.z * weakenTriggerMod);
         }
-        else if (other.gameObject.GetComponent<Bloon_Health_Move>().isFrozenbloon)
+        else if (other.gameObject.GetComponent<Bloon_Health_Move>() && other.gameObject.GetComponent<Bloon_Health_Move>().isFrozenbloon)
         {
             triggerBool = true;
             this.other = other;
@@ -47,7 +47,7 @@ public class Trigger_Presets : MonoBehaviour
         {
             triggerTrans.transform.localScale = originalSize;
         }
-        else if (other.gameObject.GetComponent<Bloon_Health_Move>().isFrozenbloon)
+        else if (other.gameObject.GetComponent<Bloon_Health_Move>() && other.gameObject.GetComponent<Bloon_Health_Move>().isFrozenbloon)
         {
             isFreezing = false;
         }

@@ -20,6 +20,9 @@ public class UI_Object_DnD : MonoBehaviour
 
     public bool canPlace;
 
+    //Set by Update when "C" goes down, and handled by the next FixedUpdate
+    private bool cancelPressed;
+
     //---Reference Variables---\\
 
     //Keyword that determines what type of tower is on hand
@@ -120,6 +123,17 @@ public class UI_Object_DnD : MonoBehaviour
     }
 
     // Update is called once per frame
+    void Update()
+    {
+        // Read here, since a frame may run no physics step. As before, a press while paused (time
+        // scale 0, no physics steps) does nothing.
+        if (Input.GetKeyDown(KeyCode.C) && Time.timeScale != 0)
+        {
+            cancelPressed = true;
+        }
+    }
+
+    // FixedUpdate is called once per physics step: none, one or several in a frame
     void FixedUpdate()
     {//---RAYCAST STUFF---\\
 
@@ -159,10 +173,12 @@ public class UI_Object_DnD : MonoBehaviour
         }
 
         //If they press "C'... or if they do not have a tower equipped... :
-        if (Input.GetKeyDown(KeyCode.C) || !UIScript.prefExists)
+        if (cancelPressed || !UIScript.prefExists)
         {
             // Cancelling happens on C, or when Player_UI clears prefExists. Both paths hide the
-            // limit and can't-place messages.
+            // limit and can't-place messages. Destroy waits for the frame's end, so each refund
+            // also switches this script off: later physics steps of the frame refund nothing.
+            cancelPressed = false;
             UIScript.tooManyTowersText.SetActive(false);
             pauseScript.cantPlaceText.SetActive(false);
 
@@ -174,6 +190,7 @@ public class UI_Object_DnD : MonoBehaviour
                 Player_UI.Money += UIScript.dartTowerPrice.cost;
                 cancelText.SetActive(false);
                 Destroy(this.gameObject);
+                enabled = false;
             }
 
             if (towerType == "Tack")
@@ -181,6 +198,7 @@ public class UI_Object_DnD : MonoBehaviour
                 Player_UI.Money += UIScript.tackTowerPrice.cost;
                 cancelText.SetActive(false);
                 Destroy(this.gameObject);
+                enabled = false;
             }
 
             if (towerType == "Bomb")
@@ -188,6 +206,7 @@ public class UI_Object_DnD : MonoBehaviour
                 Player_UI.Money += UIScript.bombTowerPrice.cost;
                 cancelText.SetActive(false);
                 Destroy(this.gameObject);
+                enabled = false;
             }
 
             if (towerType == "Ice")
@@ -195,6 +214,7 @@ public class UI_Object_DnD : MonoBehaviour
                 Player_UI.Money += UIScript.iceTowerPrice.cost;
                 cancelText.SetActive(false);
                 Destroy(this.gameObject);
+                enabled = false;
             }
 
             if (towerType == "Glue")
@@ -202,6 +222,7 @@ public class UI_Object_DnD : MonoBehaviour
                 Player_UI.Money += UIScript.glueTowerPrice.cost;
                 cancelText.SetActive(false);
                 Destroy(this.gameObject);
+                enabled = false;
             }
 
             if (towerType == "Gunner")
@@ -209,6 +230,7 @@ public class UI_Object_DnD : MonoBehaviour
                 Player_UI.Money += UIScript.gunnerTowerPrice.cost;
                 cancelText.SetActive(false);
                 Destroy(this.gameObject);
+                enabled = false;
             }
 
             if (towerType == "Arrow")
@@ -216,6 +238,7 @@ public class UI_Object_DnD : MonoBehaviour
                 Player_UI.Money += UIScript.ArrowTowerPrice.cost;
                 cancelText.SetActive(false);
                 Destroy(this.gameObject);
+                enabled = false;
             }
 
             if (towerType == "Fire")
@@ -223,6 +246,7 @@ public class UI_Object_DnD : MonoBehaviour
                 Player_UI.Money += UIScript.FiretowerPrice.cost;
                 cancelText.SetActive(false);
                 Destroy(this.gameObject);
+                enabled = false;
             }
 
             if (towerType == "Multi")
@@ -231,6 +255,7 @@ public class UI_Object_DnD : MonoBehaviour
                 Player_UI.Money += UIScript.HydroTowerPrice.cost;
                 cancelText.SetActive(false);
                 Destroy(this.gameObject);
+                enabled = false;
             }
         }
 

@@ -109,8 +109,11 @@ public class AbilityTests : SceneTest
             active.ReArmDrone();
             Steps(1);
             Assert.Equal(round == 5 || round == 10, launch.activeSelf);
-            launch.SetActive(false); // the player launches again
+            if (launch.activeSelf) active.ActivateDrone(); // the player launches again
+            Steps(1);
+            Assert.False(launch.activeSelf);
         }
+        Assert.Equal(3, Clones("Drone"));
         manager.ToggleLauncher();
         Assert.False(door.GetComponent<Animator>().GetBool("ToggleDoor"));
         manager.RearmDrone();

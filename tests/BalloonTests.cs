@@ -204,6 +204,17 @@ public class BalloonTests : SceneTest
     }
 
     [Fact]
+    public void TwoFreezesThawingInOneFramePopABalloonOnce()
+    {
+        GameObject black = Spawn("black");
+        level.Touch(Source("Ice1", "FreezeTrig"), black);
+        level.Touch(Source("Ice2", "FreezeTrig"), black);
+        Steps(51);
+        Assert.True(black == null);
+        Assert.Equal("pinkBloon(Clone) pinkBloon(Clone)", string.Join(" ", Object.FindObjectsOfType<NavAgent>().Select(a => a.name)));
+    }
+
+    [Fact]
     public void AnInfectedBalloonInfectsTheOneItTouches()
     {
         GameObject red = Spawn("red"), carrier = Spawn("red");

@@ -175,8 +175,8 @@ public class WaveTests : SceneTest
             Steps(40, 0.05f);
             Assert.Equal(total, Clones("T0"));
         }
-        for (int i = 0; i < total - 2; i++) handler.checkBloonCount();
-        Assert.False(button.activeSelf);
+        for (int i = 0; i < total - 1; i++) handler.checkBloonCount();
+        Assert.False(button.activeSelf); // one balloon is still out
         handler.checkBloonCount();
         Assert.True(button.activeSelf);
     }

@@ -128,6 +128,7 @@ public class WinLoseTests : SceneTest
         level.Run(0.04f);
 
         SceneManager.LoadScene("MainMenu");
+        new GameObject("LevelUnlockHolder").AddComponent<LevelUnlocks>(); // the menu scene's own holder
         string[] names = typeof(LevelUnlocks).GetFields().Select(f => f.Name).Where(n => !n.StartsWith("lock")).ToArray();
         var menu = new GameObject("LevelSelect").AddComponent<LevelUnlockSystem>();
         foreach (string name in names)
@@ -136,6 +137,7 @@ public class WinLoseTests : SceneTest
             Engine.Set(menu, name + "Dummy", new GameObject(name + "Dummy"));
         }
         Steps(1);
+        Assert.Single(Object.FindObjectsOfType<LevelUnlocks>());
         Assert.Equal("SEFEasy EHSMedium", string.Join(" ", names.Where(n => GameObject.Find(n) != null)));
         Assert.Equal(names.Length - 2, names.Count(n => GameObject.Find(n + "Dummy") != null));
         Assert.True(GameObject.Find("SEFEasyDummy") == null);
