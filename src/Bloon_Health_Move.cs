@@ -75,8 +75,7 @@ public class Bloon_Health_Move : MonoBehaviour
     private Player_UI UIScript;
 
     /// <summary>
-    /// Paid per hit in subtractHealthEnum is a literal 5, so changing this value alone does not
-    /// change hit payouts.
+    /// Paid by subtractHealthEnum for each layer removed.
     /// </summary>
     private int bloonValue = 5;
     public int BloonValue
@@ -235,7 +234,7 @@ public class Bloon_Health_Move : MonoBehaviour
 
         // Money is paid per layer removed, not per balloon, so a pink gives 5 on each of its five
         // hits.
-        Player_UI.Money += 5;
+        Player_UI.Money += bloonValue;
         bloonHealth--;
         checkHealthStatus();
 
