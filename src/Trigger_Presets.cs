@@ -11,10 +11,10 @@ public class Trigger_Presets : MonoBehaviour
 
     private float weakenTriggerMod = 0.66f;
 
-    private bool triggerBool;
+    private bool hasTrackedCollider;
 
     public bool isFreezing;
-    private Collider other;
+    private Collider trackedCollider;
 
     // Start is called before the first frame update
     void Start()
@@ -27,16 +27,16 @@ public class Trigger_Presets : MonoBehaviour
     {
         if (other.gameObject.tag == "Weaken")
         {
-            triggerBool = true;
+            hasTrackedCollider = true;
             // Keeps the last matching collider so FixedUpdate can tell when it has been destroyed.
-            this.other = other;
+            trackedCollider = other;
             // For example, an original scale of (3, 3, 3) becomes (1.98, 1.98, 1.98).
             triggerTrans.transform.localScale = new Vector3(originalSize.x * weakenTriggerMod, originalSize.y * weakenTriggerMod, originalSize.z * weakenTriggerMod);
         }
         else if (other.gameObject.GetComponent<Bloon_Health_Move>() && other.gameObject.GetComponent<Bloon_Health_Move>().isFrozenbloon)
         {
-            triggerBool = true;
-            this.other = other;
+            hasTrackedCollider = true;
+            trackedCollider = other;
             isFreezing = true;
         }
     }
@@ -57,7 +57,7 @@ public class Trigger_Presets : MonoBehaviour
     {
         // A destroyed collider compares equal to null in Unity. So a balloon destroyed inside the
         // trigger, which raises no OnTriggerExit, still restores the size and clears isFreezing.
-        if (triggerBool && !other)
+        if (hasTrackedCollider && !trackedCollider)
         {
             triggerTrans.transform.localScale = originalSize;
             isFreezing = false;
