@@ -9,7 +9,7 @@ using UnityEngine.AI;
 public class Glue_Spawner : MonoBehaviour
 {   
     [SerializeField] private GameObject dartTowerFunctions;
-    private GlueTowerFunctions dartFunctions;
+    private GlueTowerFunctions glueFunctions;
     [SerializeField] private float dartTimer;
     private int attackTimer;
     [SerializeField] private GameObject projectToSpawn;
@@ -21,7 +21,7 @@ public class Glue_Spawner : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        dartFunctions = dartTowerFunctions.GetComponent<GlueTowerFunctions>();
+        glueFunctions = dartTowerFunctions.GetComponent<GlueTowerFunctions>();
     }
 
     // Update is called once per frame
@@ -36,10 +36,10 @@ public class Glue_Spawner : MonoBehaviour
                 startAttack();
                 StartCoroutine(dartTimerFunction());
                 // Resetting lets the range trigger choose a fresh target.
-                dartFunctions.lowestCurrentNumber = 10000;
+                glueFunctions.lowestCurrentNumber = 10000;
             }
         }
-        if(dartFunctions.targetThisOne != null)
+        if(glueFunctions.targetThisOne != null)
         {
             startFiring = true;
         }
