@@ -18,7 +18,7 @@ public class EndofWaveCondition : MonoBehaviour
 
     [SerializeField]
     private GameObject loseCondition;
-    private LoseCondition playerCanLose;
+    private LoseCondition loseConditionScript;
 
     [SerializeField]
     private GameObject startButton;
@@ -32,14 +32,14 @@ public class EndofWaveCondition : MonoBehaviour
     void Start()
     {
         trackerScript = waveTracker.GetComponent<WaveLevelsV2>();
-        playerCanLose = loseCondition.GetComponent<LoseCondition>();
+        loseConditionScript = loseCondition.GetComponent<LoseCondition>();
     }
 
     // Update is called once per frame
     void Update()
     {
         // Nothing here changes once playerHealth is 0 or below.
-        if(playerCanLose.playerHealth > 0)
+        if(loseConditionScript.playerHealth > 0)
         {
             if (defOrEscNmes >= trackerScript.endConditionLimit || trackerScript.endConditionLimit == 0)
             {
