@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class Speed_Up_Button : MonoBehaviour
 {
-    private bool speedChanger;
+    private bool isDoubleSpeed;
 
     [SerializeField]
     private Text buttonText;
@@ -11,7 +11,7 @@ public class Speed_Up_Button : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        speedChanger = false;
+        isDoubleSpeed = false;
         buttonText.text = "1x";
     }
 
@@ -21,9 +21,9 @@ public class Speed_Up_Button : MonoBehaviour
     /// </summary>
     public void SpeedChange()
     {
-        speedChanger = !speedChanger;
+        isDoubleSpeed = !isDoubleSpeed;
 
-        if (speedChanger)
+        if (isDoubleSpeed)
         {
             Time.timeScale = 2;
             buttonText.text = "2x";
